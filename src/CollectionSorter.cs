@@ -1,0 +1,20 @@
+using System.Linq;
+
+namespace SmartProtocol4_0
+{
+    class CollectionSorter
+    {
+        /// <summary>
+        /// Returns a new collection sorted by cable and then fibre, leaving the input untouched.
+        /// The order is stable, so wavelength order inside a fibre stays as it was given.
+        /// </summary>
+        public static System.Collections.ObjectModel.ObservableCollection<Measurement> SortUnsortedMeasurements(System.Collections.ObjectModel.ObservableCollection<Measurement> unsorted)
+        {
+            return new System.Collections.ObjectModel.ObservableCollection<Measurement>
+                (
+                (unsorted.OrderBy(x => x.Cable)
+                        .ThenBy(x => x.Fiber)).ToList()
+                );
+        }
+    }
+}
