@@ -12,19 +12,6 @@ namespace SmartProtocol4_0
             menus,
             keyshorts;
 
-        internal ListBoxItem ConnectToDevice;
-        internal ListBoxItem GetDataDevice;
-        internal ListBoxItem OrganizeValues;
-        internal ListBoxItem ExportData;
-        internal ListBoxItem MenuItems;
-        internal ListBoxItem KeyboardShorts;
-        internal WebBrowser Connect;
-        internal WebBrowser Fetch;
-        internal WebBrowser Organize;
-        internal WebBrowser Save;
-        internal WebBrowser Menus;
-        internal WebBrowser KeyShorts;
-
         public HelpWindow()
         {
             // InitializeComponent must come first so the WebBrowser fields are assigned before
@@ -35,6 +22,27 @@ namespace SmartProtocol4_0
             // LoadContents is expected to set.
             LoadContents();
             FillHelp();
+        }
+
+        /// <summary>
+        /// Takes the help pages and the topic captions, one a line, in the language set now.
+        /// </summary>
+        void LoadContents()
+        {
+            connect = Properties.Help._ConnectToDevice;
+            fetch = Properties.Help._GetDataDevice;
+            organize = Properties.Help._OrganizeValues;
+            save = Properties.Help._ExportData;
+            menus = Properties.Help._Menus;
+            keyshorts = Properties.Help._KeyboardShorts;
+
+            string[] topics = Properties.Help._topics.Split('\n');
+            ConnectToDevice.Content = topics[0].Trim();
+            GetDataDevice.Content = topics[1].Trim();
+            OrganizeValues.Content = topics[2].Trim();
+            ExportData.Content = topics[3].Trim();
+            MenuItems.Content = topics[4].Trim();
+            KeyboardShorts.Content = topics[5].Trim();
         }
 
         /// <summary>
