@@ -67,6 +67,9 @@ namespace SmartProtocol4_0
             UnsortedMeasurements = new System.Collections.ObjectModel.ObservableCollection<Measurement>();
             SortedMeasurements = new List<MeasurementPair>();
             InitializeComponent();
+            // The menu shows the stored settings; checking an item saves the same value again.
+            MenuItem_Autoconnect.IsChecked = Properties.Settings.Default.Autoconnect;
+            MenuItem_ManualImport.IsChecked = Properties.Settings.Default.ManualImport;
             BindFormatters();
             BindViewComponents();
 
