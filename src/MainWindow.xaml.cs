@@ -267,28 +267,21 @@ namespace SmartProtocol4_0
         }
 
         /// <summary>
-        /// Takes back one reading from the selected pair. From side A, the B reading goes first and
-        /// A only once B is empty, so a pair empties from its B end. From side B only the B reading
-        /// is taken back.
+        /// Takes back the reading of the selected side of the selected pair and empties its slot;
+        /// the pair goes once both slots are empty.
         /// </summary>
         private void RemoveOne_Click(object sender, RoutedEventArgs e)
         {
             if (SideA.SelectedIndex > -1)
             {
                 int selectedInd = SideA.SelectedIndex;
-                if (!double.IsNaN(SortedMeasurements[selectedInd].SideB.Value))
-                {
-                    UnsortedMeasurements.Add(SortedMeasurements[selectedInd].SideB);
-                    SortedMeasurements[selectedInd].SideB = new Measurement();
-                }
-                else if (!double.IsNaN(SortedMeasurements[selectedInd].SideA.Value))
+                if (!double.IsNaN(SortedMeasurements[selectedInd].SideA.Value))
                 {
                     UnsortedMeasurements.Add(SortedMeasurements[selectedInd].SideA);
-                    SortedMeasurements[selectedInd].SideA = new Measurement();
                 }
+                SortedMeasurements[selectedInd].SideA = new Measurement();
                 // odeber uplne
-                if (double.IsNaN(SortedMeasurements[selectedInd].SideA.Value)
-                    && double.IsNaN(SortedMeasurements[selectedInd].SideB.Value))
+                if (double.IsNaN(SortedMeasurements[selectedInd].SideB.Value))
                 {
                     SortedMeasurements.RemoveAt(selectedInd);
                 }
@@ -732,27 +725,16 @@ namespace SmartProtocol4_0
         }
 
         /// <summary>
-        /// Parses the meter's loss text by hand instead of with double.Parse. The part after the
-        /// dot counts as hundredths: "1.25" gives 1 + 25/100 = 1.25, but "1.5" gives 1 + 5/100 =
-        /// 1.05. The value needs a dot, or input[1] does not exist.
+        /// Parses the meter's loss text: "1.5" gives 1.5, "-0.30" gives -0.30 and "2" gives 2. The
+        /// meter always writes a dot, whatever the UI culture.
         /// </summary>
         private double ConvertPMFloatFormat(string v)
         {
-            string[] input = v.Split(new char[] { '.' });
-            // The sign is removed before parsing and applied to the whole sum, so "-0.30" gives
-            // -(0 + 30/100) = -0.30 instead of losing the sign of a zero integer part.
-            bool neg = input[0].StartsWith("-");
-            if (neg)
-            {
-                input[0] = input[0].Remove(0, 1);
-            }
-            return (neg ? -1 : 1)
-                * (double.Parse(input[0]) + double.Parse(input[1]) / 100d);
+            return double.Parse(v, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
-        /// An empty result still replaces the unsorted list after the notice, so an empty fetch
-        /// clears previous unsorted readings.
+        /// An empty result only shows the notice and leaves the unsorted list as it was.
         /// </summary>
         private void FetchData_Callback(
             System.Collections.ObjectModel.ObservableCollection<Measurement> data)
@@ -769,8 +751,11 @@ namespace SmartProtocol4_0
                     {
                         MessageBox.Show(Properties.Locale.Mes_NoData);
                     }
-                    UnsortedMeasurements = data;
-                    BindViewComponents();
+                    else
+                    {
+                        UnsortedMeasurements = data;
+                        BindViewComponents();
+                    }
                 }
                 else
                 {
