@@ -171,7 +171,8 @@ namespace SmartProtocol4_0
                         }
                         else
                         {
-                            MessageBox.Show(Properties.Locale.Mes_PairWave);
+                            MessageBox.Show(string.Format(Properties.Locale.Mes_PairWave,
+                                SortedMeasurements[pairIndex].SideB.Wavelength));
                             return;
                         }
                     }
@@ -223,7 +224,8 @@ namespace SmartProtocol4_0
                         }
                         else
                         {
-                            MessageBox.Show(Properties.Locale.Mes_PairWave);
+                            MessageBox.Show(string.Format(Properties.Locale.Mes_PairWave,
+                                SortedMeasurements[pairIndex].SideA.Wavelength));
                             return;
                         }
                     }
