@@ -17,6 +17,7 @@ namespace SmartProtocol4_0
 {
     public partial class MainWindow : Window
     {
+        private SerialPort fetchSerialPort;
         public ReportInfo ReportInfo { get; set; }
         public System.Collections.ObjectModel.ObservableCollection<Measurement> UnsortedMeasurements { get; set; }
         public List<MeasurementPair> SortedMeasurements { get; set; }
@@ -74,20 +75,22 @@ namespace SmartProtocol4_0
             BindViewComponents();
 
             // Filling the port list selects the first port, which can already raise
-            // SerialPorts_SelectionChanged and its autoconnect.
+            // SerialPorts_SelectionChanged and its autoconnect; the call below then does nothing
+            // while that handshake runs.
             RefreshPorts_Click(this, new RoutedEventArgs());
             if (Properties.Settings.Default.Autoconnect == true)
             {
                 Autoconnect();
             }
+            // Closing the port a fetch still reads from makes its pending ReadLine throw, so the
+            // reading thread ends and the process can exit.
             Closing += (s, e) =>
             {
-                if (SerialPorts.SelectedIndex > -1)
+                if (fetchSerialPort != null)
                 {
-                    SerialPort activeSerialPort = new SerialPort((string)SerialPorts.SelectedValue);
                     try
                     {
-                        activeSerialPort.Close();
+                        fetchSerialPort.Close();
                     }
                     catch (Exception ex)
                     {
@@ -499,12 +502,13 @@ namespace SmartProtocol4_0
 
         /// <summary>
         /// Same handshake as Connect_Click but errors only go to the trace log, so an automatic
-        /// attempt never pops up a message.
+        /// attempt never pops up a message. While a handshake runs (Connect disabled) it does
+        /// nothing, as the port is still busy.
         /// </summary>
         private void Autoconnect()
         {
             string portName = (string)SerialPorts.SelectedValue;
-            if (portName != null)
+            if (portName != null && Connect.IsEnabled)
             {
                 // The meter talks at 19200 baud, 8 data bits, no parity, one stop bit; every port
                 // opened here uses these settings.
@@ -643,6 +647,7 @@ namespace SmartProtocol4_0
             {
                 WriteTimeout = 500
             };
+            fetchSerialPort = activeSerialPort;
             MessageBoxResult buttResult = default(MessageBoxResult);
             if (Properties.Settings.Default.ManualImport == true)
             {
