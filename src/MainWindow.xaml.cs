@@ -826,8 +826,7 @@ namespace SmartProtocol4_0
                 };
                 if (sfd.ShowDialog() == true)
                 {
-                    var GenXls = new XlsBuilder(SortedMeasurements);
-                    GenXls.GenerateXlsx(sfd.OpenFile());
+                    new XlsBuilder(SortedMeasurements).GenerateXls(sfd.OpenFile());
                 }
             }
             catch (Exception ex)

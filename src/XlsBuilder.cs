@@ -27,7 +27,7 @@ namespace SmartProtocol4_0
         /// <summary>
         /// Closes the caller's stream after writing, so the caller cannot reuse it.
         /// </summary>
-        public void GenerateXlsx(Stream outfile)
+        public void GenerateXls(Stream outfile)
         {
             this.GenerateSortedSheet();
 

@@ -69,7 +69,7 @@ namespace SmartProtocol4_0.Tests
         public void ExcelExportHasTitlesAndOneRowPerPair()
         {
             MemoryStream file = new MemoryStream();
-            new XlsBuilder(Pairs()).GenerateXlsx(file);
+            new XlsBuilder(Pairs()).GenerateXls(file);
 
             ISheet sheet = new HSSFWorkbook(new MemoryStream(file.ToArray())).GetSheet("Measured data");
             Assert.Equal("A ---> B", sheet.GetRow(0).GetCell(0).StringCellValue);
