@@ -20,12 +20,12 @@ namespace SmartProtocol4_0
                               + (r.NumConnectors * r.LossConnectors)
                               + (r.NumPassive * r.LossPassive);
             // For example, 2000 m at 3.5 dB/km plus 1.4 gives 8.4 dB.
-            double tolerance850 = ((double)r.Length / 1000.0) * r.AttenuationFiber.x850 + globalLoss;
-            double tolerance1300 = ((double)r.Length / 1000.0) * r.AttenuationFiber.x1300 + globalLoss;
-            double tolerance1310 = ((double)r.Length / 1000.0) * r.AttenuationFiber.x1310 + globalLoss;
-            double tolerance1490 = ((double)r.Length / 1000.0) * r.AttenuationFiber.x1490 + globalLoss;
-            double tolerance1550 = ((double)r.Length / 1000.0) * r.AttenuationFiber.x1550 + globalLoss;
-            double tolerance1625 = ((double)r.Length / 1000.0) * r.AttenuationFiber.x1625 + globalLoss;
+            double tolerance850 = (r.Length / 1000.0) * r.AttenuationFiber.x850 + globalLoss;
+            double tolerance1300 = (r.Length / 1000.0) * r.AttenuationFiber.x1300 + globalLoss;
+            double tolerance1310 = (r.Length / 1000.0) * r.AttenuationFiber.x1310 + globalLoss;
+            double tolerance1490 = (r.Length / 1000.0) * r.AttenuationFiber.x1490 + globalLoss;
+            double tolerance1550 = (r.Length / 1000.0) * r.AttenuationFiber.x1550 + globalLoss;
+            double tolerance1625 = (r.Length / 1000.0) * r.AttenuationFiber.x1625 + globalLoss;
 
 
             List<bool> res = new List<bool>();
