@@ -19,7 +19,7 @@ namespace SmartProtocol4_0
             InitializeComponent();
 
             // LoadContents must run before FillHelp, because FillHelp reads the help strings that
-            // LoadContents is expected to set.
+            // LoadContents sets.
             LoadContents();
             FillHelp();
         }

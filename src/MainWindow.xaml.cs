@@ -411,14 +411,14 @@ namespace SmartProtocol4_0
         {
             try
             {
-                OpenFileDialog sfd = new OpenFileDialog
+                OpenFileDialog ofd = new OpenFileDialog
                 {
                     Filter = "XML File | *.xml"
                 };
-                if (sfd.ShowDialog() == true)
+                if (ofd.ShowDialog() == true)
                 {
                     Cursor = Cursors.Wait;
-                    using (StreamReader reader = new StreamReader(sfd.OpenFile()))
+                    using (StreamReader reader = new StreamReader(ofd.OpenFile()))
                     {
                         XmlSerializer deserializer = new XmlSerializer(typeof(ReportObject));
                         ReportObject readObject = (ReportObject)deserializer.Deserialize(reader);
@@ -648,16 +648,14 @@ namespace SmartProtocol4_0
                 WriteTimeout = 500
             };
             fetchSerialPort = activeSerialPort;
-            MessageBoxResult buttResult = default(MessageBoxResult);
             if (Properties.Settings.Default.ManualImport == true)
             {
                 // In manual mode reads never time out; the user ends the transfer by pressing OK,
                 // which closes the port and makes the pending ReadLine throw.
-                activeSerialPort.ReadTimeout = -1;
+                activeSerialPort.ReadTimeout = SerialPort.InfiniteTimeout;
                 new Thread(() =>
                 {
-                    buttResult = MessageBox.Show(Properties.Locale.Mes_Upload);
-                    if (buttResult == MessageBoxResult.OK)
+                    if (MessageBox.Show(Properties.Locale.Mes_Upload) == MessageBoxResult.OK)
                     {
                         if (activeSerialPort.IsOpen)
                         {
@@ -841,8 +839,7 @@ namespace SmartProtocol4_0
 
         private void MenuItem_Guide_Click(object sender, RoutedEventArgs e)
         {
-            HelpWindow temp = new HelpWindow();
-            temp.Show();
+            new HelpWindow().Show();
         }
 
         private void SerialPorts_SelectionChanged(object sender,
