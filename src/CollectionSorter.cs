@@ -1,3 +1,4 @@
+using System.Collections.ObjectModel;
 using System.Linq;
 
 namespace SmartProtocol4_0
@@ -8,13 +9,10 @@ namespace SmartProtocol4_0
         /// Returns a new collection sorted by cable and then fibre, leaving the input untouched.
         /// The order is stable, so wavelength order inside a fibre stays as it was given.
         /// </summary>
-        public static System.Collections.ObjectModel.ObservableCollection<Measurement> SortUnsortedMeasurements(System.Collections.ObjectModel.ObservableCollection<Measurement> unsorted)
+        public static ObservableCollection<Measurement> SortUnsortedMeasurements(ObservableCollection<Measurement> unsorted)
         {
-            return new System.Collections.ObjectModel.ObservableCollection<Measurement>
-                (
-                (unsorted.OrderBy(x => x.Cable)
-                        .ThenBy(x => x.Fiber)).ToList()
-                );
+            return new ObservableCollection<Measurement>(
+                unsorted.OrderBy(x => x.Cable).ThenBy(x => x.Fiber));
         }
     }
 }
